@@ -77,7 +77,7 @@ namespace ObtaTia.Base
 			}
 
 			// Add a filename for the test
-			targetFileName += @"\WriteDeleteFileTest.pdf";
+			targetFileName = Path.Combine( targetFileName, "WriteDeleteFileTest.pdf");
 
 			// delete the file in case it already exists
 			File.Delete( targetFileName);
