@@ -117,11 +117,11 @@ namespace ObtaTia.Base
 				{	
 					// get the first general DateTime pattern of the current culture,
 					// then append ".fff" after the seconds portion.
-					fullTimeFormat= System.Globalization.DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns('G')[0];
+					string pattern= System.Globalization.DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns('G')[0];
 					// Example: the en-US pattern M/d/yyyy h:mm:ss tt becomes M/d/yyyy h:mm:ss.fff
 					// tt. :ss is listed first so a two-digit seconds field is matched whole rather
 					// than as :s.
-					fullTimeFormat= Regex.Replace( fullTimeFormat, @"(:ss|:s)", "$1.fff");
+					fullTimeFormat= Regex.Replace( pattern, @"(:ss|:s)", "$1.fff");
 				}
 
 				return fullTimeFormat;
@@ -147,9 +147,10 @@ namespace ObtaTia.Base
 
 		ConsoleColor GetEventColor( string name, ConsoleColor defaultColor)
 		{
-			// Enum.Parse throws when the category is not a TraceEventType name, for example from
-			// Trace.WriteLine with a custom category.
-			switch( (TraceEventType)Enum.Parse( typeof( TraceEventType), name))
+			// A category that is not a TraceEventType name, or none, keeps the default color.
+			TraceEventType eventType;
+			Enum.TryParse( name, out eventType);
+			switch( eventType)
 			{
 				case TraceEventType.Critical:
 					return ConsoleColor.Red;

@@ -47,7 +47,7 @@ namespace ObtaTia.Base.Tests
         }
 
         [Fact]
-        public void ConsoleListenerWritesLevelAndRejectsOtherCategory()
+        public void ConsoleListenerWritesLevelAndOtherCategories()
         {
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
@@ -56,7 +56,8 @@ namespace ObtaTia.Base.Tests
             {
                 ConsoleTraceListenerEx listener = new ConsoleTraceListenerEx();
                 listener.WriteLine("careful", "Warning");
-                Assert.Throws<ArgumentException>(() => listener.WriteLine("x", "Custom"));
+                listener.WriteLine("custom", "Custom");
+                listener.WriteLine("none", null);
             }
             finally
             {
@@ -64,6 +65,8 @@ namespace ObtaTia.Base.Tests
             }
 
             Assert.Contains("careful", output.ToString());
+            Assert.Contains("custom", output.ToString());
+            Assert.Contains("none", output.ToString());
         }
     }
 }
