@@ -33,10 +33,9 @@ namespace ObtaTia.Base
 		int defaultTable;
 
 		/// <summary>
-		/// In TimeSpan ticks of 100 ns, 10,000,000 is one second; NotifyRecordAdded divides it by
-		/// 10 to get 0.1 s.
+		/// One second in TimeSpan ticks; NotifyRecordAdded divides it by 10 to get 0.1 s.
 		/// </summary>
-		const int datetimeProcessDurationResolution= 10000000;
+		const long datetimeProcessDurationResolution= TimeSpan.TicksPerSecond;
 
 		/// <summary>
 		/// Starts at construction time, so no notification is raised until 0.1 s after the object
