@@ -31,10 +31,7 @@ namespace ObtaTia.Base.TaskScheduler
         private string m_strComment;
         private string m_strCreator;
         private int m_ExitCode;
-        /// <summary>
-        /// Backs the StartError property, although the field name differs.
-        /// </summary>
-        private string m_strLastError;
+        private string m_strStartError;
         private TaskFlags m_flags;
         private short m_IdleWaitMinutes;
         private short m_IdleWaitDeadlineMinutes;
@@ -56,7 +53,7 @@ namespace ObtaTia.Base.TaskScheduler
         /// both constructors set to empty strings.
         /// </summary>
         private string m_XmlConfig;
-        private string m_UserID;
+        private string m_AccountName;
         /// <summary>
         /// Not a data member, so a task that has gone through data contract serialisation comes
         /// back with this null and must be given its sequence again.
@@ -74,7 +71,7 @@ namespace ObtaTia.Base.TaskScheduler
             this.m_strName = name;
             this.m_strComment = string.Empty;
             this.m_strCreator = string.Empty;
-            this.m_strLastError = string.Empty;
+            this.m_strStartError = string.Empty;
             this.m_Status = TaskStatus.NotScheduled;
         }
 
@@ -87,7 +84,7 @@ namespace ObtaTia.Base.TaskScheduler
             this.m_strName = string.Empty;
             this.m_strComment = string.Empty;
             this.m_strCreator = string.Empty;
-            this.m_strLastError = string.Empty;
+            this.m_strStartError = string.Empty;
             this.m_Status = TaskStatus.NotScheduled;
         }
 
@@ -168,8 +165,8 @@ namespace ObtaTia.Base.TaskScheduler
         [DataMember]
         public string StartError
         {
-            get { return m_strLastError; }
-            set { m_strLastError = value; }
+            get { return m_strStartError; }
+            set { m_strStartError = value; }
         }
        
         /// <summary>
@@ -315,9 +312,8 @@ namespace ObtaTia.Base.TaskScheduler
         [DataMember]
         public string AccountName
         {
-            // AccountName reads and writes the m_UserID field.
-            get { return this.m_UserID; }
-            set { this.m_UserID = value; }
+            get { return this.m_AccountName; }
+            set { this.m_AccountName = value; }
         }
 
         /// <summary>
